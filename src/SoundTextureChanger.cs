@@ -1,0 +1,19 @@
+using UnityEngine;
+
+public class SoundTextureChanger : MonoBehaviour
+{
+    public Texture _soundOFF;
+    public Texture _soundON;
+    public GUITexture _target;
+
+    /// <summary>
+    /// Applies the sound-state texture once, before any toggle happens.
+    /// </summary>
+    void Start()
+    {
+        ChangeTexture();
+    }
+    public void ChangeTexture()
+    {
+    }
+}
