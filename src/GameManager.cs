@@ -729,6 +729,8 @@ public static class GameSaveData
 	public static string prefs_driven = "HOME";
 	public static string prefs_legend = "poor";
 	public static string prefs_chckPoint = "none";
+	public static string prefs_novice = "z4";
+	public static string prefs_mediocre = "z5";
 	public static string prefs_v1 = "c1";
 	public static string prefs_v2 = "c2";
 	public static string prefs_v3 = "c3";
