@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Collections;
 
 /// <summary>
 /// Game manager.
@@ -461,9 +462,8 @@ public class GameManager : MonoBehaviour
 		mg_timerUIDisplay.SetActive(false);
 		mg_playArea.SetActive(false);
 				
-		// Clears the velocity on mg_playerCar, which is the prefab from Awake, not the spawned car
-		// held in mg_carChosen.
-		mg_playerCar.rigidbody.velocity = Vector3.zero; //simple fix for the speeding car!
+		// Stops the spawned car held in mg_carChosen, not the prefab in mg_playerCar.
+		mg_carChosen.rigidbody.velocity = Vector3.zero; //simple fix for the speeding car!
 		mscript_levelWinUI.MoveInGUI();
 		
 		mb_timerSet = false;	
@@ -572,14 +572,13 @@ public class GameManager : MonoBehaviour
 	/// </summary>
 	public void DaimondScore()
 	{
-		// Adds 5000 to the running total, and the whole running total is added to the saved score
-		// on every pickup: 5000, then 10000, so two diamonds add 15000 in all.
+		// Each pickup adds 5000 to the running total and 5000 to the saved score.
 		mf_daimondScore += 5000f;
 		
 		print("Daimond Score: " + mf_daimondScore);
 		
 		mtext_dCount.text = (mf_daimondCount += 1).ToString();
-		PlayerPrefs.SetFloat(GameSaveData.prefs_score, PlayerPrefs.GetFloat(GameSaveData.prefs_score) + mf_daimondScore);
+		PlayerPrefs.SetFloat(GameSaveData.prefs_score, PlayerPrefs.GetFloat(GameSaveData.prefs_score) + 5000f);
 		
 		// Achievement checks run only while at least one of the two flags is still false.
 		if(StaticVariables.sv_noviceTH == false || StaticVariables.sv_mediocreTH == false)
@@ -638,6 +637,7 @@ public class GameManager : MonoBehaviour
 	{
 		mg_levelSelected = level;
 		mg_levelDetector = levelDetector;
+		StaticVariables.sv_levelName = level.name;
 	}
 	
 	/// <summary>
@@ -708,8 +708,18 @@ public class GameManager : MonoBehaviour
 	public void Pause()
 	{
 		Time.timeScale = 0;
-		// Invoke waits in scaled time, so UnPause is not reached while timeScale stays 0.
-		Invoke("UnPause", 1f);
+		// Waits in real time: a scaled Invoke would never fire while timeScale stays 0.
+		StartCoroutine("UnPauseAfterSecond");
+	}
+
+	IEnumerator UnPauseAfterSecond()
+	{
+		float end = Time.realtimeSinceStartup + 1f;
+		while(Time.realtimeSinceStartup < end)
+		{
+			yield return null;
+		}
+		UnPause();
 	}
 
 	public void UnPause()

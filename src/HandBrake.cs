@@ -7,15 +7,15 @@ public class HandBrake : MonoBehaviour {
     private CarController carSpeed;
 
     /// <summary>
-    /// Unity calls OnEnable only, so this method is never called by the engine and the instance is
-    /// never registered by it.
+    /// Registers the instance and takes the car controller from its object.
     /// </summary>
-    void OnEnbale()
+    void OnEnable()
     {
         if (mstatic_stopCar == null)
         {
             mstatic_stopCar = this;
         }
+        carSpeed = GetComponent<CarController>();
     }
 
     void OnDisable()
@@ -28,6 +28,7 @@ public class HandBrake : MonoBehaviour {
 
     public void StopCar()
     {
+        carSpeed.rigidbody.velocity = Vector3.zero;
     }
 
 }

@@ -15,5 +15,6 @@ public class SoundTextureChanger : MonoBehaviour
     }
     public void ChangeTexture()
     {
+        _target.texture = AudioListener.volume > 0 ? _soundON : _soundOFF;
     }
 }
