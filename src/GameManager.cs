@@ -237,10 +237,10 @@ public class GameManager : MonoBehaviour
 				//! if above calculation fails show the timer
 				else 
 				{
-					// Splits the remaining seconds into a minutes:seconds display, e.g. 125.4 s
-					// gives 2 and 5.4, shown as "2:05".
-					float setMin = Mathf.Floor(mf_timerLevel / 60f);
-					float setSec = mf_timerLevel % 60;
+					// Splits the remaining seconds, rounded to whole ones first, into a minutes:seconds
+					// display, e.g. 125.4 s gives 2 and 5, shown as "2:05", and 119.6 s shows "2:00".
+					float setMin = Mathf.Floor(Mathf.Round(mf_timerLevel) / 60f);
+					float setSec = Mathf.Round(mf_timerLevel) % 60;
 					
 					mtext_timer.text = string.Format("{0:0}:{1:00}", setMin, setSec);
 				}
@@ -600,9 +600,9 @@ public class GameManager : MonoBehaviour
 	{
 		mrend_arrow.enabled = false;
 		mb_showDirection = false;
-		// Saves where the car stands when the level screen closes; RetryTimer sends the car back
-		// here.
-		mv_retryPosi = mg_playerCar.transform.position;
+		// Saves where the spawned car stands when the level screen closes; RetryTimer sends the car
+		// back here.
+		mv_retryPosi = mg_carChosen.transform.position;
 		mg_levelParent.SetActive(true);
 		
 		StaticVariables.sv_levelFailed = false;

@@ -49,14 +49,13 @@ public class GuiTextureAnimation : MonoBehaviour
 	/// </returns>
 	IEnumerator ChangeTexture()
 	{
-		// An empty _loading array yields nothing, so a looping animation restarts again within the
-		// same frame with no end.
 		for(int i=0; i<_loading.Length; i++)
 		{
 			_target.guiTexture.texture = _loading[i];
 	        yield return new WaitForSeconds(delay);
 		}
-		if(loopAnim)
+		// An empty _loading array does not loop: it would restart within the same frame with no end.
+		if(loopAnim && _loading.Length > 0)
 		{
 			// Restarts itself for looping; each pass starts a new coroutine.
 			StartCoroutine("ChangeTexture");

@@ -126,7 +126,9 @@ public class GameTests : Play
 	{
 		Steps("Traffic");
 		Assert.True(Shown("Lock2"));
-		Then("level:1:60", "checkpoint", "checkpoint", "checkpoint", "Btn_BackToGame");
+		Then("level:1:60", "checkpoint", "checkpoint", "checkpoint");
+		Car.transform.position = new Vector3(30f, 0f, 40f);
+		Scenes.Step("Btn_BackToGame");
 		Assert.False(Shown("WinPage"));
 		Assert.True(Shown("PlayAreaUI"));
 		Assert.True(Shown("Detector1"));
@@ -134,6 +136,8 @@ public class GameTests : Play
 		Assert.False(Shown("Lock2"));
 		Assert.True(Shown("Lock3"));
 		Assert.False(StaticVariables.sv_levelComplete);
+		Then("level:2:1", "frames:80", "Btn_RetryTimer");
+		Near(new Vector3(30f, 0f, 40f), Car.transform.position);
 	}
 
 	[Fact]

@@ -117,6 +117,11 @@ public class MenuTests : Play
 		Steps("MainMenu", "Btn_Ads", "Btn_Cars", "Btn_Levels", "frames:20");
 		Assert.Equal("Btn_Ads_a", Obj("Btn_Ads").guiTexture.texture.name);
 		Assert.Equal("Btn_Cars_a", Obj("Btn_Cars").guiTexture.texture.name);
+		GuiTextureAnimation empty = Obj("Btn_Ads").GetComponent<GuiTextureAnimation>();
+		empty._loading = new Texture[0];
+		empty.SplashNow();
+		Scenes.Step("frames:5");
+		Assert.Equal("Btn_Ads_a", Obj("Btn_Ads").guiTexture.texture.name);
 		Assert.Equal(1, Logged("Purchase remove_ads: unpaid"));
 		Assert.Equal(1, Logged("Purchase unlock_cars: unpaid"));
 		Assert.Equal(1, Logged("Purchase unlock_levels: unpaid"));

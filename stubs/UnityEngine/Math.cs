@@ -157,6 +157,11 @@ namespace UnityEngine
 			return (float)Math.Floor(f);
 		}
 
+		public static float Round(float f)
+		{
+			return (float)Math.Round(f);
+		}
+
 		/// <summary>
 		/// Eases an angle toward target over about smoothTime seconds, the short way round, as a
 		/// critically damped spring; currentVelocity carries the spring's speed from frame to frame.
