@@ -141,9 +141,9 @@ public class GameManager : MonoBehaviour
 		Instantiate(mg_playerCar, mt_iniPosi.position, Quaternion.identity);
 		// Each of these tags must exist in the scene at Awake, or FindGameObjectWithTag returns
 		// null and the access throws.
-		mg_pausePage = GameObject.FindGameObjectWithTag ("PausePage").gameObject;
-		mg_playArea = GameObject.FindGameObjectWithTag ("PlayAreaUI").gameObject;
-		mg_arrow = GameObject.FindGameObjectWithTag ("ArrowDirection").gameObject;
+		mg_pausePage = GameObject.FindGameObjectWithTag ("PausePage");
+		mg_playArea = GameObject.FindGameObjectWithTag ("PlayAreaUI");
+		mg_arrow = GameObject.FindGameObjectWithTag ("ArrowDirection");
 		mrend_arrow = mg_arrow.renderer;
 	}
 	
@@ -169,7 +169,7 @@ public class GameManager : MonoBehaviour
 
 		// Runs in Start so that the car instantiated in Awake already exists and carries the
 		// "Player" tag.
-		mg_carChosen = GameObject.FindGameObjectWithTag ("Player").gameObject;
+		mg_carChosen = GameObject.FindGameObjectWithTag ("Player");
 		mg_pausePage.SetActive(false);
 		
 		mb_timerSet = false;
@@ -541,7 +541,7 @@ public class GameManager : MonoBehaviour
 		{
 			// Moves the spawned car to the last checkpoint and stops it so it does not keep its
 			// old speed.
-			mg_carChosen.transform.position = new Vector3(mt_latestPosi.position.x, mt_latestPosi.position.y, mt_latestPosi.position.z);
+			mg_carChosen.transform.position = mt_latestPosi.position;
 			mg_carChosen.rigidbody.velocity = Vector3.zero;
 		}
 	}
@@ -657,9 +657,9 @@ public class GameManager : MonoBehaviour
 		
 		// Moves the checkpoint transform itself, so checkpoint retries also return to the saved
 		// retry position.
-		mt_latestPosi.transform.position = new Vector3(mv_retryPosi.x ,mv_retryPosi.y ,mv_retryPosi.z);
+		mt_latestPosi.position = mv_retryPosi;
 		
-		mg_carChosen.transform.position = new Vector3(mv_retryPosi.x ,mv_retryPosi.y ,mv_retryPosi.z);
+		mg_carChosen.transform.position = mv_retryPosi;
 		
 		mg_carChosen.rigidbody.velocity = Vector3.zero;
 		

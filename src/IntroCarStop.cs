@@ -20,14 +20,14 @@ public class IntroCarStop : MonoBehaviour
 		//! </summary>
 		void Start ()
 		{
-			mg_playerCar = GameObject.FindGameObjectWithTag ("Player").gameObject;
+			mg_playerCar = GameObject.FindGameObjectWithTag ("Player");
 			
 			// The four wheel tags must be present in the scene or the GetComponent call throws.
 			mscript_wheel = new Wheel[4];
-			mscript_wheel[0] = GameObject.FindGameObjectWithTag("BackLeft").gameObject.GetComponent<Wheel>();
-			mscript_wheel[1] = GameObject.FindGameObjectWithTag("BackRight").gameObject.GetComponent<Wheel>();						
-			mscript_wheel[2] = GameObject.FindGameObjectWithTag("FrontLeft").gameObject.GetComponent<Wheel>();
-			mscript_wheel[3] = GameObject.FindGameObjectWithTag("FrontRight").gameObject.GetComponent<Wheel>();
+			mscript_wheel[0] = GameObject.FindGameObjectWithTag("BackLeft").GetComponent<Wheel>();
+			mscript_wheel[1] = GameObject.FindGameObjectWithTag("BackRight").GetComponent<Wheel>();						
+			mscript_wheel[2] = GameObject.FindGameObjectWithTag("FrontLeft").GetComponent<Wheel>();
+			mscript_wheel[3] = GameObject.FindGameObjectWithTag("FrontRight").GetComponent<Wheel>();
 		}
 		
 		//! <summary>

@@ -56,7 +56,6 @@ namespace UnityEngine
 			}
 		}
 
-		public GameObject gameObject { get { return this; } }
 		public bool activeSelf { get { return mActive; } }
 		public GUITexture guiTexture { get { return GetComponent<GUITexture>(); } }
 		public GUIText guiText { get { return GetComponent<GUIText>(); } }
