@@ -38,7 +38,7 @@ public class GameManager : MonoBehaviour
 	/// <summary>
 	/// The timer level and other variables.
 	/// </summary>
-	private float mf_timerLevel, mf_min, mf_retryTime;	
+	private float mf_timerLevel, mf_retryTime;	
 	private bool mb_timerSet, mb_showDirection;
 	private GUIText mtext_timer;
 	private Transform mt_latestPosi, mt_driveDirection;
@@ -472,9 +472,7 @@ public class GameManager : MonoBehaviour
 		{
 			// Assumes the level name has five leading characters followed by an integer; any other
 			// form makes int.Parse throw.
-			string levelnum = StaticVariables.sv_levelName.Substring(5);
-			int levelnumint = int.Parse(levelnum);
-			mi_nextLvl = levelnumint = levelnumint + 1;
+			mi_nextLvl = int.Parse(StaticVariables.sv_levelName.Substring(5)) + 1;
 
 			// Only raises the unlocked level count, so replaying an earlier level never lowers it.
 			if(PlayerPrefs.GetInt(GameSaveData.prefs_unlockedLevels) < mi_nextLvl)

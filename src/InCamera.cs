@@ -25,7 +25,7 @@ public class InCamera : MonoBehaviour {
 		if(StaticVariables.sv_cameraInPosi)
 		{
 			// The camera moves only once sv_cameraInPosi is set; until then it stays where it is.
-			transform.position = Vector3.Lerp(transform.position, position, smooth*Time.deltaTime*5f);;
+			transform.position = Vector3.Lerp(transform.position, position, smooth*Time.deltaTime*5f);
 		}
 	}
 }
