@@ -47,18 +47,18 @@ public class IntroCarStop : MonoBehaviour
 	{
 		if(_stop.tag == "PlayerBody")
 		{
-			CarDeavtivator();
+			CarDeactivator();
 		}
 	}
 	
 	/// <summary>
 	/// To show Ui when the car is deactivated
 	/// </summary>
-	void CarDeavtivator()
+	void CarDeactivator()
 	{
 		// Making the body kinematic stops its physics so the intro car halts where it is.
 		mg_playerCar.rigidbody.isKinematic = true;
-		for(int i=0; i<4;i++)
+		for(int i=0; i<mscript_wheel.Length;i++)
 		{
 			mscript_wheel[i].enabled = false;
 		}
