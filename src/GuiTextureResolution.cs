@@ -7,12 +7,12 @@ public class GuiTextureResolution : MonoBehaviour
 {
 
 	/// <summary>
-	/// The M GU ibtn.
+	/// The GUI texture on this object.
 	/// </summary>
 	private GUITexture mgui_btn;
 	
 	//! <summary>
-	//! The GU ipage width, GU ipage height.
+	//! The reference layout width.
 	//! </summary>
 	private float GUIPageWidth = 1280f;
 	/// <summary>
@@ -32,14 +32,14 @@ public class GuiTextureResolution : MonoBehaviour
 	}
 
 	//! <summary>
-	//! Gives scaling for the gui textures and gui texts in the specified GUI texture name.
+	//! Scales the given GUI texture to the screen.
 	//! </summary>
-	/// <param name='GUITextureName'>
-	/// GUI texture name.
+	/// <param name='_guiTexture'>
+	/// The GUI texture to scale.
 	/// </param>
-	private void GuiTextureSizer(GUITexture GUITextureName)
+	private void GuiTextureSizer(GUITexture _guiTexture)
 	{
 		// Example: a 128 px wide texture on a 2560 px screen becomes 2560 × 128/1280 = 256 px.
-		GUITextureName.pixelInset = new Rect(0f, 0f, Screen.width * (GUITextureName.texture.width/GUIPageWidth),Screen.height * (GUITextureName.texture.height/GUIPageHeight));
+		_guiTexture.pixelInset = new Rect(0f, 0f, Screen.width * (_guiTexture.texture.width/GUIPageWidth),Screen.height * (_guiTexture.texture.height/GUIPageHeight));
 	}
 }
