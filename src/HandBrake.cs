@@ -4,7 +4,7 @@ public class HandBrake : MonoBehaviour {
 
     public static HandBrake mstatic_stopCar;
 
-    private CarController carSpeed;
+    private CarController carController;
 
     /// <summary>
     /// Registers the instance and takes the car controller from its object.
@@ -15,7 +15,7 @@ public class HandBrake : MonoBehaviour {
         {
             mstatic_stopCar = this;
         }
-        carSpeed = GetComponent<CarController>();
+        carController = GetComponent<CarController>();
     }
 
     void OnDisable()
@@ -28,7 +28,7 @@ public class HandBrake : MonoBehaviour {
 
     public void StopCar()
     {
-        carSpeed.rigidbody.velocity = Vector3.zero;
+        carController.rigidbody.velocity = Vector3.zero;
     }
 
 }
