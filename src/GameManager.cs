@@ -239,8 +239,9 @@ public class GameManager : MonoBehaviour
 				{
 					// Splits the remaining seconds, rounded to whole ones first, into a minutes:seconds
 					// display, e.g. 125.4 s gives 2 and 5, shown as "2:05", and 119.6 s shows "2:00".
-					float setMin = Mathf.Floor(Mathf.Round(mf_timerLevel) / 60f);
-					float setSec = Mathf.Round(mf_timerLevel) % 60;
+					float wholeSecs = Mathf.Round(mf_timerLevel);
+					float setMin = Mathf.Floor(wholeSecs / 60f);
+					float setSec = wholeSecs % 60;
 					
 					mtext_timer.text = string.Format("{0:0}:{1:00}", setMin, setSec);
 				}
